@@ -25,6 +25,10 @@ namespace MeldeLin
 		[DllImport("shell32.dll", EntryPoint = "ILFree")]
 		public static extern void ILFree(IntPtr pidl);
 
+		// nFolder 0 is CSIDL_DESKTOP.
+		[DllImport("shell32.dll", EntryPoint = "SHGetSpecialFolderLocation")]
+		public static extern int SHGetSpecialFolderLocation(IntPtr hwndOwner, int nFolder, out IntPtr ppidl);
+
 		[DllImport("shell32.dll", CharSet = CharSet.Unicode, EntryPoint = "SHFileOperation")]
 		public static extern int SHFileOperation(ref MainWindow.SHFILEOPSTRUCT lpFileOp);
 

@@ -79,6 +79,23 @@ namespace MeldeLin
 			return result;
 		}
 
+		/// <summary>
+		/// The desktop folder's PIDL, the root of the shell namespace, as bytes.
+		/// </summary>
+		public static byte[] GetDesktopPidl()
+		{
+			IntPtr intPtr;
+			MainWindow.SHGetSpecialFolderLocation(IntPtr.Zero, 0, out intPtr);
+			int num = MainWindow.ILGetSize(intPtr);
+			byte[] array = new byte[num];
+			for (int i = 0; i < num; i++)
+			{
+				array[i] = Marshal.ReadByte(intPtr, i);
+			}
+			MainWindow.ILFree(intPtr);
+			return array;
+		}
+
 		public static void ExtractFile(string file, string name)
 		{
 			// Only the first entry is extracted, and an existing file at name is overwritten. An
