@@ -14,7 +14,7 @@ namespace MeldeLin
 		/// released with ILFree.
 		/// </summary>
 		[DllImport("shell32.dll", EntryPoint = "SHMultiFileProperties")]
-		public static extern IntPtr SHMultiFileProperties(IDataObject pdtobj, int dwFlags);
+		public static extern IntPtr SHMultiFileProperties(System.Runtime.InteropServices.ComTypes.IDataObject pdtobj, int dwFlags);
 
 		[DllImport("shell32.dll", CharSet = CharSet.Auto, EntryPoint = "ILCreateFromPath")]
 		public static extern IntPtr ILCreateFromPath(string path);
