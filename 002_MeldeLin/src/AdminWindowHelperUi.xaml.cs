@@ -26,9 +26,12 @@ namespace MeldeLin
 				MemoryStream memoryStream = new MemoryStream();
 				List<byte> list = new List<byte>();
 				int num = filenames.Count + 2;
-				// The header size is taken as 4 bytes per slot. For 2 files, num is 4 and the
-				// first offset base is 20.
+				// The header is the file count, then the offsets of the parent folder's PIDL and of
+				// each file's PIDL, 4 bytes per slot. The parent's PIDL follows at 4 * num and takes
+				// 4 bytes, so for 2 files num is 4 and the first file's offset is 20.
 				int num2 = 4 * (num + 1);
+				memoryStream.Write(BitConverter.GetBytes(filenames.Count), 0, 4);
+				memoryStream.Write(BitConverter.GetBytes(4 * num), 0, 4);
 				IntPtr[] array = new IntPtr[filenames.Count];
 				for (int i = 0; i < filenames.Count; i++)
 				{
@@ -47,12 +50,13 @@ namespace MeldeLin
 						array2[j] = Marshal.ReadByte(array[i], j);
 					}
 					list.AddRange(array2);
-					num2 += num3;
 					memoryStream.Write(BitConverter.GetBytes(num2), 0, 4);
+					num2 += num3;
 				}
+				// The parent folder is the desktop, whose PIDL is empty: 4 zero bytes.
 				memoryStream.Write(BitConverter.GetBytes(0), 0, 4);
 				// The PIDL built from an empty path and the desktop PIDL are appended after the
-				// file entries.
+				// file entries, where no offset points.
 				IntPtr intPtr = MainWindow.ILCreateFromPath(string.Empty);
 				int num4 = MainWindow.ILGetSize(intPtr);
 				byte[] collection = new byte[num4];
@@ -61,15 +65,13 @@ namespace MeldeLin
 					collection[k] = Marshal.ReadByte(intPtr, k);
 				}
 				list.AddRange(collection);
-				memoryStream.Write(BitConverter.GetBytes(list.Count), 0, 4);
+				MainWindow.ILFree(intPtr);
 				byte[] desktopPidl = GetDesktopPidl();
 				list.AddRange(desktopPidl);
 				for (int l = 0; l < array.Length; l++)
 				{
 					MainWindow.ILFree(array[l]);
 				}
-				// Writes num - 1, which is the file count plus one.
-				memoryStream.Write(BitConverter.GetBytes(num - 1), 0, 4);
 				memoryStream.Write(list.ToArray(), 0, list.Count);
 				result = memoryStream;
 			}
