@@ -35,16 +35,16 @@ namespace MeldeLin
             // One PIDL per path. A path that cannot be resolved ends the call before any dialog is
             // shown.
             IntPtr[] pidlArray = new IntPtr[paths.Length];
-            for (int i = 0; i < paths.Length; i++)
-            {
-                pidlArray[i] = ILCreateFromPath(paths[i]);
-                if (pidlArray[i] == IntPtr.Zero) return;
-            }
-
-            // The PIDLs from the loop are freed in the finally block even if building the data
-            // object or opening the dialog throws.
+            // The PIDLs from the loop are freed in the finally block even if a path cannot be
+            // resolved, or building the data object or opening the dialog throws.
             try
             {
+                for (int i = 0; i < paths.Length; i++)
+                {
+                    pidlArray[i] = ILCreateFromPath(paths[i]);
+                    if (pidlArray[i] == IntPtr.Zero) return;
+                }
+
                 System.Collections.Specialized.StringCollection fileList = new System.Collections.Specialized.StringCollection();
                 fileList.AddRange(paths);
 
