@@ -3,7 +3,6 @@ using System.IO.Compression;
 using System.Runtime.InteropServices;
 using System.Windows;
 using IWshRuntimeLibrary;
-#pragma warning disable 160, 219, 414, 649, 1591, 1711, 1998, CS0234, CS0612, CS0436
 
 namespace MeldeLin
 {

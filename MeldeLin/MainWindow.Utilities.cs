@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using IWshRuntimeLibrary;
-#pragma warning disable 160, 219, 414, 649, 1591, 1711, 1998, CS0234, CS0612, CS0436
 
 namespace MeldeLin
 {

@@ -1,6 +1,4 @@
 using System;
-using Dispatcher = System.Windows.Threading.Dispatcher;
-#pragma warning disable 160, 219, 414, 649, 1591, 1711, 1998, CS0234, CS0612, CS0436
 
 namespace MeldeLin {
     public partial class MainWindow {
