@@ -23,55 +23,55 @@ namespace MeldeLin
 			try
 			{
 				MemoryStream memoryStream = new MemoryStream();
-				List<byte> list = new List<byte>();
-				int num = filenames.Count + 2;
+				List<byte> pidlData = new List<byte>();
+				int headerSlots = filenames.Count + 2;
 				// The header is the file count, then the offsets of the parent folder's PIDL and of
-				// each file's PIDL, 4 bytes per slot. The parent's PIDL follows at 4 * num and takes
-				// 4 bytes, so for 2 files num is 4 and the first file's offset is 20.
-				int num2 = 4 * (num + 1);
+				// each file's PIDL, 4 bytes per slot. The parent's PIDL follows at 4 * headerSlots and
+				// takes 4 bytes, so for 2 files headerSlots is 4 and the first file's offset is 20.
+				int offset = 4 * (headerSlots + 1);
 				memoryStream.Write(BitConverter.GetBytes(filenames.Count), 0, 4);
-				memoryStream.Write(BitConverter.GetBytes(4 * num), 0, 4);
-				IntPtr[] array = new IntPtr[filenames.Count];
+				memoryStream.Write(BitConverter.GetBytes(4 * headerSlots), 0, 4);
+				IntPtr[] pidls = new IntPtr[filenames.Count];
 				for (int i = 0; i < filenames.Count; i++)
 				{
-					array[i] = MainWindow.ILCreateFromPath((string)filenames[i]);
-					if (array[i] == IntPtr.Zero)
+					pidls[i] = MainWindow.ILCreateFromPath((string)filenames[i]);
+					if (pidls[i] == IntPtr.Zero)
 					{
 						// An unresolvable path discards the PIDL bytes gathered so far and stops
 						// adding files.
-						list.Clear();
+						pidlData.Clear();
 						break;
 					}
-					int num3 = MainWindow.ILGetSize(array[i]);
-					byte[] array2 = new byte[num3];
-					for (int j = 0; j < num3; j++)
+					int pidlSize = MainWindow.ILGetSize(pidls[i]);
+					byte[] pidlBytes = new byte[pidlSize];
+					for (int j = 0; j < pidlSize; j++)
 					{
-						array2[j] = Marshal.ReadByte(array[i], j);
+						pidlBytes[j] = Marshal.ReadByte(pidls[i], j);
 					}
-					list.AddRange(array2);
-					memoryStream.Write(BitConverter.GetBytes(num2), 0, 4);
-					num2 += num3;
+					pidlData.AddRange(pidlBytes);
+					memoryStream.Write(BitConverter.GetBytes(offset), 0, 4);
+					offset += pidlSize;
 				}
 				// The parent folder is the desktop, whose PIDL is empty: 4 zero bytes.
 				memoryStream.Write(BitConverter.GetBytes(0), 0, 4);
 				// The PIDL built from an empty path and the desktop PIDL are appended after the
 				// file entries, where no offset points.
-				IntPtr intPtr = MainWindow.ILCreateFromPath(string.Empty);
-				int num4 = MainWindow.ILGetSize(intPtr);
-				byte[] collection = new byte[num4];
-				for (int k = 0; k < num4; k++)
+				IntPtr emptyPathPidl = MainWindow.ILCreateFromPath(string.Empty);
+				int emptyPathPidlSize = MainWindow.ILGetSize(emptyPathPidl);
+				byte[] emptyPathPidlBytes = new byte[emptyPathPidlSize];
+				for (int k = 0; k < emptyPathPidlSize; k++)
 				{
-					collection[k] = Marshal.ReadByte(intPtr, k);
+					emptyPathPidlBytes[k] = Marshal.ReadByte(emptyPathPidl, k);
 				}
-				list.AddRange(collection);
-				MainWindow.ILFree(intPtr);
+				pidlData.AddRange(emptyPathPidlBytes);
+				MainWindow.ILFree(emptyPathPidl);
 				byte[] desktopPidl = GetDesktopPidl();
-				list.AddRange(desktopPidl);
-				for (int l = 0; l < array.Length; l++)
+				pidlData.AddRange(desktopPidl);
+				for (int l = 0; l < pidls.Length; l++)
 				{
-					MainWindow.ILFree(array[l]);
+					MainWindow.ILFree(pidls[l]);
 				}
-				memoryStream.Write(list.ToArray(), 0, list.Count);
+				memoryStream.Write(pidlData.ToArray(), 0, pidlData.Count);
 				result = memoryStream;
 			}
 			catch(Exception ex)
@@ -86,16 +86,16 @@ namespace MeldeLin
 		/// </summary>
 		public static byte[] GetDesktopPidl()
 		{
-			IntPtr intPtr;
-			MainWindow.SHGetSpecialFolderLocation(IntPtr.Zero, 0, out intPtr);
-			int num = MainWindow.ILGetSize(intPtr);
-			byte[] array = new byte[num];
-			for (int i = 0; i < num; i++)
+			IntPtr pidl;
+			MainWindow.SHGetSpecialFolderLocation(IntPtr.Zero, 0, out pidl);
+			int size = MainWindow.ILGetSize(pidl);
+			byte[] bytes = new byte[size];
+			for (int i = 0; i < size; i++)
 			{
-				array[i] = Marshal.ReadByte(intPtr, i);
+				bytes[i] = Marshal.ReadByte(pidl, i);
 			}
-			MainWindow.ILFree(intPtr);
-			return array;
+			MainWindow.ILFree(pidl);
+			return bytes;
 		}
 
 		public static void ExtractFile(string file, string name)
