@@ -19,7 +19,6 @@ namespace MeldeLin
 		/// </summary>
 		public MemoryStream CreateShellIDList(StringCollection filenames)
 		{
-			MemoryStream result;
 			try
 			{
 				MemoryStream memoryStream = new MemoryStream();
@@ -34,7 +33,7 @@ namespace MeldeLin
 				IntPtr[] pidls = new IntPtr[filenames.Count];
 				for (int i = 0; i < filenames.Count; i++)
 				{
-					pidls[i] = MainWindow.ILCreateFromPath((string)filenames[i]);
+					pidls[i] = MainWindow.ILCreateFromPath(filenames[i]);
 					if (pidls[i] == IntPtr.Zero)
 					{
 						// An unresolvable path discards the PIDL bytes gathered so far and stops
@@ -72,13 +71,12 @@ namespace MeldeLin
 					MainWindow.ILFree(pidls[l]);
 				}
 				memoryStream.Write(pidlData.ToArray(), 0, pidlData.Count);
-				result = memoryStream;
+				return memoryStream;
 			}
-			catch(Exception ex)
+			catch(Exception)
             {
-				result = null;
+				return null;
             }
-			return result;
 		}
 
 		/// <summary>
