@@ -96,13 +96,13 @@ namespace MeldeLin
 			return bytes;
 		}
 
-		public static void ExtractFile(string file, string name)
+		public static void ExtractFile(string zipPath, string destinationPath)
 		{
-			// Only the first entry is extracted, and an existing file at name is overwritten. An
-			// archive with no entries throws.
-			using (System.IO.Compression.ZipArchive zipArchive = System.IO.Compression.ZipFile.OpenRead(file))
+			// Only the first entry is extracted, and an existing file at destinationPath is
+			// overwritten. An archive with no entries throws.
+			using (System.IO.Compression.ZipArchive zipArchive = System.IO.Compression.ZipFile.OpenRead(zipPath))
 			{
-				zipArchive.Entries[0].ExtractToFile(name, true);
+				zipArchive.Entries[0].ExtractToFile(destinationPath, true);
 			}
 		}
 
@@ -126,7 +126,7 @@ namespace MeldeLin
 			}
 			wshShortcut.Save();
 		}
-		public static void ReturnMessage(string str)
+		public static void ReturnMessage(string message)
 		{
 			Stream stdout = Console.OpenStandardOutput();
 			// UTF-8 without a BOM, so the reading process sees no leading marker bytes. Disposing
@@ -134,7 +134,7 @@ namespace MeldeLin
 			using (StreamWriter streamWriter = new StreamWriter(stdout, new UTF8Encoding(false)))
 			{
 				streamWriter.AutoFlush = true;
-				streamWriter.WriteLine(str);
+				streamWriter.WriteLine(message);
 			}
 		}
 	}
