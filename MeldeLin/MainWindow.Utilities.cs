@@ -100,7 +100,7 @@ namespace MeldeLin
 		{
 			// Only the first entry is extracted, and an existing file at destinationPath is
 			// overwritten. An archive with no entries throws.
-			using (System.IO.Compression.ZipArchive zipArchive = System.IO.Compression.ZipFile.OpenRead(zipPath))
+			using (ZipArchive zipArchive = ZipFile.OpenRead(zipPath))
 			{
 				zipArchive.Entries[0].ExtractToFile(destinationPath, true);
 			}
